@@ -13,20 +13,36 @@ namespace NinjaTrader.Gui
 			Brush = brush;
 		}
 
+		private RenderTarget renderTarget;
+		private int opacity = 100;
+
 		public System.Windows.Media.Brush Brush { get; set; }
-		public RenderTarget RenderTarget { get; set; }
+
+		/// <summary>
+		/// Assigning it creates BrushDX on it, which the caller disposes.
+		/// </summary>
+		public RenderTarget RenderTarget {
+			get { return renderTarget; }
+			set {
+				renderTarget = value;
+				BrushDX = Brush.ToDxBrush(renderTarget);
+				BrushDX.Opacity *= Opacity / 100f;
+			}
+		}
+
 		/// <summary>
 		/// In percent.
 		/// </summary>
-		public int Opacity { get; set; } = 100;
-
-		public SharpDX.Direct2D1.Brush BrushDX {
-			get {
-				SharpDX.Direct2D1.Brush brushDX = Brush.ToDxBrush(RenderTarget);
-				brushDX.Opacity *= Opacity / 100f;
-				return brushDX;
+		public int Opacity {
+			get { return opacity; }
+			set {
+				opacity = value;
+				if (BrushDX != null)
+					BrushDX.Opacity = (float)Brush.Opacity * opacity / 100f;
 			}
 		}
+
+		public SharpDX.Direct2D1.Brush BrushDX { get; private set; }
 	}
 
 	public static class DxExtensions

@@ -58,7 +58,7 @@ namespace NinjaTrader.NinjaScript.Indicators.valsaFen
 			float width = (float)diffH.Length;
 			float height = (float)(p2.Item1 - p2.Item2).Length;
 			RectangleF rect = new RectangleF(topLeft.X, topLeft.Y, width, height);
-			if (width / 100f != height / 100f) {
+			if (Math.Round(width / 100f, 2) != Math.Round(height / 100f, 2)) {
 				using (SolidColorBrush brush = new SolidColorBrush(RenderTarget, Color.Red)) {
 					RenderTarget.FillRectangle(rect, brush);
 				}
@@ -190,6 +190,7 @@ namespace NinjaTrader.NinjaScript.Indicators.valsaFen
 			RenderTarget.DrawTextLayout(new SharpDX.Vector2((float)drawAtX, (float)drawAtY), textLayout, myStroke.BrushDX, DrawTextOptions.NoSnap);
 			myTextF.Dispose();
 			textLayout.Dispose();
+			myStroke.BrushDX.Dispose();
 		}
 
 		private void ExampleOnLoopingThroughPaintedBars(ChartControl chartControl, ChartScale chartScale) {
@@ -201,7 +202,9 @@ namespace NinjaTrader.NinjaScript.Indicators.valsaFen
 			for (int i = firstIndex; i <= lastIndex; i++) {
 				float x = chartControl.GetXByBarIndex(ChartBars, i);
 				float y = chartScale.GetYByValue(Bars.GetClose(i));
-				RenderTarget.DrawEllipse(new Ellipse(new SharpDX.Vector2(x, y), 5, 5), Brushes.Magenta.ToDxBrush(RenderTarget));
+				using (var brush = Brushes.Magenta.ToDxBrush(RenderTarget)) {
+					RenderTarget.DrawEllipse(new Ellipse(new SharpDX.Vector2(x, y), 5, 5), brush);
+				}
 			}
 		}
 
@@ -296,6 +299,7 @@ namespace NinjaTrader.NinjaScript.Indicators.valsaFen
 			SolidColorBrush whiteDxBrush = new SolidColorBrush(RenderTarget, Color.DodgerBlue);
 			RenderTarget.DrawText(text, textFormat, rect, br);
 			textFormat.Dispose();
+			textLayout.Dispose();
 			br.Dispose();
 			whiteDxBrush.Dispose();
 		}
