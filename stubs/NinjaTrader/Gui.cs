@@ -26,7 +26,7 @@ namespace NinjaTrader.Gui
 			set {
 				renderTarget = value;
 				BrushDX = Brush.ToDxBrush(renderTarget);
-				BrushDX.Opacity *= Opacity / 100f;
+				Opacity = opacity;
 			}
 		}
 
