@@ -50,7 +50,7 @@ namespace NinjaTrader.NinjaScript.Indicators.valsaFen
 
 		protected override void OnRender(ChartControl chartControl, ChartScale chartScale) {
 			Tuple<System.Windows.Point, System.Windows.Point> p1 = DrawHorizontal(chartControl, chartScale, 10);
-			Tuple<System.Windows.Point, System.Windows.Point> p2 = DrawVERTICAL(chartControl, chartScale, 10, widthInSlots: 10);
+			Tuple<System.Windows.Point, System.Windows.Point> p2 = DrawVertical(chartControl, chartScale, 10, widthInSlots: 10);
 			Vector2 topLeft = (Vector2)p1.Item1.ToVector2();
 			Vector2 topRightHorizontal = p1.Item1.ToVector2();
 			Vector2 topRightVertical = p2.Item2.ToVector2();
@@ -69,7 +69,7 @@ namespace NinjaTrader.NinjaScript.Indicators.valsaFen
 			}
 		}
 
-		private Tuple<System.Windows.Point,System.Windows.Point> DrawVERTICAL(ChartControl chartControl, ChartScale chartScale, double heightInPoints, int widthInSlots = 10) {
+		private Tuple<System.Windows.Point,System.Windows.Point> DrawVertical(ChartControl chartControl, ChartScale chartScale, double heightInPoints, int widthInSlots = 10) {
 			double max = chartScale.MaxValue;
 			double min = chartScale.MinValue;
 			double diff = chartScale.MaxValue - chartScale.MinValue;
