@@ -29,12 +29,8 @@ namespace NinjaTrader.Gui.Chart
 		public int Height { get; set; }
 		public int Width { get; set; }
 
-		public double GetYByValueWpf(double value) {
-			return (MaxValue - value) * Height / (MaxValue - MinValue);
-		}
-
 		public int GetYByValue(double value) {
-			return (int)Math.Round(GetYByValueWpf(value));
+			return (int)Math.Round((MaxValue - value) * Height / (MaxValue - MinValue));
 		}
 
 		public double GetValueByY(float y) {

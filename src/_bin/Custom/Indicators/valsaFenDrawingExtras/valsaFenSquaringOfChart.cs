@@ -51,11 +51,8 @@ namespace NinjaTrader.NinjaScript.Indicators.valsaFen
 		protected override void OnRender(ChartControl chartControl, ChartScale chartScale) {
 			Tuple<System.Windows.Point, System.Windows.Point> p1 = DrawHorizontal(chartControl, chartScale, 10);
 			Tuple<System.Windows.Point, System.Windows.Point> p2 = DrawVertical(chartControl, chartScale, 10, widthInSlots: 10);
-			Vector2 topLeft = (Vector2)p1.Item1.ToVector2();
-			Vector2 topRightHorizontal = p1.Item1.ToVector2();
-			Vector2 topRightVertical = p2.Item2.ToVector2();
-			System.Windows.Vector diffH = p1.Item1 - p1.Item2;
-			float width = (float)diffH.Length;
+			Vector2 topLeft = p1.Item1.ToVector2();
+			float width = (float)(p1.Item1 - p1.Item2).Length;
 			float height = (float)(p2.Item1 - p2.Item2).Length;
 			RectangleF rect = new RectangleF(topLeft.X, topLeft.Y, width, height);
 			if (Math.Round(width / 100f, 2) != Math.Round(height / 100f, 2)) {
@@ -70,7 +67,6 @@ namespace NinjaTrader.NinjaScript.Indicators.valsaFen
 		}
 
 		private Tuple<System.Windows.Point,System.Windows.Point> DrawVertical(ChartControl chartControl, ChartScale chartScale, double heightInPoints, int widthInSlots = 10) {
-			double max = chartScale.MaxValue;
 			double min = chartScale.MinValue;
 			double diff = chartScale.MaxValue - chartScale.MinValue;
 			double modifier = 0;
@@ -89,17 +85,10 @@ namespace NinjaTrader.NinjaScript.Indicators.valsaFen
 
 			int slot_start = ChartBars.FromIndex;
 			float x_start = chartControl.GetXByBarIndex(ChartBars, slot_start);
-			int slot_end = slot_start + widthInSlots;
-			float x_end = chartControl.GetXByBarIndex(ChartBars, slot_end);
 
 
-			double my_top = middle;
 			double my_lowBottom = middle - (heightInPoints * modifier);
-			var yAtTop = chartScale.GetYByValue(my_top);
 			var yAtBottom = chartScale.GetYByValue(my_lowBottom);
-
-			var y_atMyTopWpf = chartScale.GetYByValueWpf(my_top);
-			var y_atMyLowBottomWpf = chartScale.GetYByValueWpf(my_lowBottom);
 
 			var Point_my_top1 = new System.Windows.Point(x_start, y_middle);
 			var Point_my_low_bottom1 = new System.Windows.Point(x_start, yAtBottom);
@@ -107,11 +96,6 @@ namespace NinjaTrader.NinjaScript.Indicators.valsaFen
 			using (var brush = new SolidColorBrush(RenderTarget, Color.Lime)) {
 				RenderTarget.DrawLine(Point_my_top1.ToVector2(), Point_my_low_bottom1.ToVector2(), brush);
 			}
-
-			var valueAtBottomY = chartScale.GetValueByY((float)Point_my_low_bottom1.Y);
-
-			var topD = Point_my_top1.ToVector2();
-			var bottomD = Point_my_low_bottom1.ToVector2();
 
 			var text = $"Height {(Point_my_top1 - Point_my_low_bottom1).Length:0.0}";
 			var x = new NinjaTrader.Gui.Stroke(Brushes.Aqua);
@@ -121,7 +105,6 @@ namespace NinjaTrader.NinjaScript.Indicators.valsaFen
 		}
 
 		private Tuple<System.Windows.Point, System.Windows.Point> DrawHorizontal(ChartControl chartControl, ChartScale chartScale, int widthInSlots=10) {
-			double max = chartScale.MaxValue;
 			double min = chartScale.MinValue;
 			double diff = chartScale.MaxValue - chartScale.MinValue;
 
@@ -140,8 +123,6 @@ namespace NinjaTrader.NinjaScript.Indicators.valsaFen
 			using (var brush = new SolidColorBrush(RenderTarget, Color.Yellow)) {
 				RenderTarget.DrawLine(Point_one.ToVector2(), Point_two.ToVector2(), brush);
 			}
-			var y_atMiddleWpf = chartScale.GetYByValueWpf(middle);
-			var valueAtBottom = chartScale.GetValueByY((float)Point_two.Y);
 
 			var text = $"Width {(Point_one - Point_two).Length:0.0}";
 			var x = new NinjaTrader.Gui.Stroke(Brushes.Aqua);
@@ -181,9 +162,8 @@ namespace NinjaTrader.NinjaScript.Indicators.valsaFen
 			TextFormat myTextF = labelFont.ToDirectWriteTextFormat();
 			myTextF.TextAlignment = TextAlignment.Leading;
 			myTextF.WordWrapping = WordWrapping.NoWrap;
-			var textStr = myString;
 			float maxWidth = 100f;
-			TextLayout textLayout = new TextLayout(Globals.DirectWriteFactory, textStr, myTextF, maxWidth, myTextF.FontSize);
+			TextLayout textLayout = new TextLayout(Globals.DirectWriteFactory, myString, myTextF, maxWidth, myTextF.FontSize);
 
 			myStroke.RenderTarget = RenderTarget;
 
@@ -296,12 +276,10 @@ namespace NinjaTrader.NinjaScript.Indicators.valsaFen
 			TextLayout textLayout = new TextLayout(Globals.DirectWriteFactory, text ?? string.Empty, textFormat, 100, textFormat.FontSize);
 			textLayout.MaxWidth = textLayout.Metrics.Width;
 			textLayout.MaxHeight = textLayout.Metrics.Height;
-			SolidColorBrush whiteDxBrush = new SolidColorBrush(RenderTarget, Color.DodgerBlue);
 			RenderTarget.DrawText(text, textFormat, rect, br);
 			textFormat.Dispose();
 			textLayout.Dispose();
 			br.Dispose();
-			whiteDxBrush.Dispose();
 		}
 	}
 }
