@@ -98,8 +98,8 @@ namespace NinjaTrader.NinjaScript.Indicators.valsaFen
 			}
 
 			var text = $"Height {(Point_my_top1 - Point_my_low_bottom1).Length:0.0}";
-			var x = new NinjaTrader.Gui.Stroke(Brushes.Aqua);
-			DrawText(chartControl, chartScale, text, x, Point_my_low_bottom1.X, Point_my_low_bottom1.Y);
+			var stroke = new NinjaTrader.Gui.Stroke(Brushes.Aqua);
+			DrawText(chartControl, chartScale, text, stroke, Point_my_low_bottom1.X, Point_my_low_bottom1.Y);
 
 			return Tuple.Create(Point_my_top1, Point_my_low_bottom1);
 		}
@@ -125,8 +125,8 @@ namespace NinjaTrader.NinjaScript.Indicators.valsaFen
 			}
 
 			var text = $"Width {(Point_one - Point_two).Length:0.0}";
-			var x = new NinjaTrader.Gui.Stroke(Brushes.Aqua);
-			DrawText(chartControl, chartScale, text, x, Point_two.X, Point_two.Y);
+			var stroke = new NinjaTrader.Gui.Stroke(Brushes.Aqua);
+			DrawText(chartControl, chartScale, text, stroke, Point_two.X, Point_two.Y);
 
 			return Tuple.Create(Point_one, Point_two);
 		}
@@ -141,8 +141,8 @@ namespace NinjaTrader.NinjaScript.Indicators.valsaFen
 			var text = $"Range on chart: \nPoints {points:#,##0.00}";
 			text += $"\nTicks  {points / TickSize:n}";
 
-			var x = new NinjaTrader.Gui.Stroke(Brushes.Aqua);
-			DrawText(chartControl, chartScale, text, x, 0, 25);
+			var stroke = new NinjaTrader.Gui.Stroke(Brushes.Aqua);
+			DrawText(chartControl, chartScale, text, stroke, 0, 25);
 		}
 
 		private void DrawMainDiagonals() {
