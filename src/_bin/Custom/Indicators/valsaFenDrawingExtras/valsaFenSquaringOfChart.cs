@@ -50,7 +50,7 @@ namespace NinjaTrader.NinjaScript.Indicators.valsaFen
 
 		protected override void OnRender(ChartControl chartControl, ChartScale chartScale) {
 			Tuple<System.Windows.Point, System.Windows.Point> p1 = DrawHorizontal(chartControl, chartScale, 10);
-			Tuple<System.Windows.Point, System.Windows.Point> p2 = DrawVertical(chartControl, chartScale, 10, widthInSlots: 10);
+			Tuple<System.Windows.Point, System.Windows.Point> p2 = DrawVertical(chartControl, chartScale, 10);
 			Vector2 topLeft = p1.Item1.ToVector2();
 			float width = (float)(p1.Item1 - p1.Item2).Length;
 			float height = (float)(p2.Item1 - p2.Item2).Length;
@@ -66,7 +66,7 @@ namespace NinjaTrader.NinjaScript.Indicators.valsaFen
 			}
 		}
 
-		private Tuple<System.Windows.Point,System.Windows.Point> DrawVertical(ChartControl chartControl, ChartScale chartScale, double heightInPoints, int widthInSlots = 10) {
+		private Tuple<System.Windows.Point,System.Windows.Point> DrawVertical(ChartControl chartControl, ChartScale chartScale, double heightInPoints) {
 			double min = chartScale.MinValue;
 			double diff = chartScale.MaxValue - chartScale.MinValue;
 			double modifier = 0;
@@ -85,7 +85,6 @@ namespace NinjaTrader.NinjaScript.Indicators.valsaFen
 
 			int slot_start = ChartBars.FromIndex;
 			float x_start = chartControl.GetXByBarIndex(ChartBars, slot_start);
-
 
 			double my_lowBottom = middle - (heightInPoints * modifier);
 			var yAtBottom = chartScale.GetYByValue(my_lowBottom);
